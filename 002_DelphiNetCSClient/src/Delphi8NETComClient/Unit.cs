@@ -1,0 +1,42 @@
+using Borland.Vcl;
+using DelphiNetCSClient;
+
+namespace Delphi8NETComClient
+{
+	/// <summary>
+	/// Program unit that initialises the referenced units and then runs the VCL application.
+	/// </summary>
+	public class Unit
+	{
+
+		/// <summary>
+		/// Static constructors run the referenced units' initialisation in this order, with the
+		/// form's unit after SysUtils and Forms.
+		/// </summary>
+		static Unit()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.SysUtils.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Forms.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(DelphiNetCSClient.Unit).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
+		}
+		/// <summary>
+		/// COM and the VCL need a single-threaded apartment on the main thread.
+		/// </summary>
+		[System.STAThreadAttribute()]
+		public static void Delphi8NETComClient()
+		{
+			// The application must be initialised before CreateForm and Run.
+			Borland.Vcl.Forms.Unit.Application.Initialize();
+			Borland.Vcl.Forms.TApplication _da = Borland.Vcl.Forms.Unit.Application;
+			DelphiNetCSClient.TForm1.MetaTForm1 _dca = DelphiNetCSClient.TForm1.MetaTForm1.b;
+			// CreateForm takes the form slot by reference, so it goes through an object variable
+			// and is cast back to set Form1.
+			object _dco = DelphiNetCSClient.Unit.Form1 as object;
+			_da.CreateForm((Borland.Delphi.System.__na21253d601aa31a4612b438b)_dca, ref _dco);
+			DelphiNetCSClient.Unit.Form1 = _dco as DelphiNetCSClient.TForm1;
+			Borland.Vcl.Forms.Unit.Application.Run();
+		}
+	}
+}
