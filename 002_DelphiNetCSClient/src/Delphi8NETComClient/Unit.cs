@@ -38,5 +38,11 @@ namespace Delphi8NETComClient
 			DelphiNetCSClient.Unit.Form1 = _dco as DelphiNetCSClient.TForm1;
 			Borland.Vcl.Forms.Unit.Application.Run();
 		}
+
+		[System.STAThreadAttribute()]
+		static void Main()
+		{
+			Delphi8NETComClient();
+		}
 	}
 }

@@ -15,6 +15,8 @@ namespace DelphiNetCSClient {
         [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
         public partial class MetaTForm1 : Borland.Vcl.Forms.TForm.__n5b1e0a34e8ae09a62a0eb5a3 {
             
+            public static MetaTForm1 b;
+            
             /// <summary>
             /// The shared metaclass instance is made first, then TForm1's static constructor runs
             /// so the units it needs are ready before a form is created.
