@@ -29,13 +29,11 @@ namespace Delphi8NETComClient
 		{
 			// The application must be initialised before CreateForm and Run.
 			Borland.Vcl.Forms.Unit.Application.Initialize();
-			Borland.Vcl.Forms.TApplication _da = Borland.Vcl.Forms.Unit.Application;
-			DelphiNetCSClient.TForm1.MetaTForm1 _dca = DelphiNetCSClient.TForm1.MetaTForm1.b;
 			// CreateForm takes the form slot by reference, so it goes through an object variable
 			// and is cast back to set Form1.
-			object _dco = DelphiNetCSClient.Unit.Form1 as object;
-			_da.CreateForm((Borland.Delphi.System.__na21253d601aa31a4612b438b)_dca, ref _dco);
-			DelphiNetCSClient.Unit.Form1 = _dco as DelphiNetCSClient.TForm1;
+			object form = DelphiNetCSClient.Unit.Form1;
+			Borland.Vcl.Forms.Unit.Application.CreateForm(DelphiNetCSClient.TForm1.MetaTForm1.b, ref form);
+			DelphiNetCSClient.Unit.Form1 = form as DelphiNetCSClient.TForm1;
 			Borland.Vcl.Forms.Unit.Application.Run();
 		}
 

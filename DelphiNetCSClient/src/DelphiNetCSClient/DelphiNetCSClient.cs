@@ -182,7 +182,7 @@ namespace DelphiNetCSClient
 		{
 		}
 
-		public TForm1(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [In] [System.Runtime.InteropServices.DefaultParameterValueAttribute((Borland.Vcl.Forms.__n5282dcb73b7e25acd120ba7d)0)] Borland.Vcl.Forms.__n5282dcb73b7e25acd120ba7d c) : 
+		public TForm1(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValueAttribute(0)] int Dummy, [In] [System.Runtime.InteropServices.DefaultParameterValueAttribute(Borland.Vcl.Forms.__n5282dcb73b7e25acd120ba7d.fmNormal)] Borland.Vcl.Forms.__n5282dcb73b7e25acd120ba7d c) : 
 				base(AOwner, Dummy, c)
 		{
 		}
@@ -201,15 +201,14 @@ namespace DelphiNetCSClient
 		/// </summary>
 		static Unit()
 		{
-			string[] c = new string[7];
-			c[0] = "Empty loop";
-			c[1] = "NoParam";
-			c[2] = "IntParam";
-			c[3] = "StrParam";
-			c[4] = "StrParam2";
-			c[5] = "IntProp";
-			c[6] = "StrProp";
-			Msgs = c;
+			Msgs = new string[7];
+			Msgs[0] = "Empty loop";
+			Msgs[1] = "NoParam";
+			Msgs[2] = "IntParam";
+			Msgs[3] = "StrParam";
+			Msgs[4] = "StrParam2";
+			Msgs[5] = "IntProp";
+			Msgs[6] = "StrProp";
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.System.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.ComObj.Unit).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Windows.Unit).TypeHandle);
